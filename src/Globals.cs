@@ -148,6 +148,28 @@ namespace HomePage
 			io.WriteDataFile();
 		}
 
+		public void LoadXmlData(string strData)
+		{
+			objXML = new XmlDocument();
+			objXML.LoadXml(strData);
+
+			arrLinks = new ArrayList();
+			foreach (XmlNode objNode in objXML.SelectNodes("//Link"))
+			{
+				clsLink objLink = new clsLink();
+				objLink.key = new Guid(objNode.Attributes.GetNamedItem("key").Value);
+				objLink.name = objNode.Attributes.GetNamedItem("name").Value;
+				objLink.url = objNode.Attributes.GetNamedItem("url").Value;
+				objLink.loginid = objNode.Attributes.GetNamedItem("loginid").Value;
+				objLink.password = objNode.Attributes.GetNamedItem("password").Value;
+				objLink.accountno = objNode.Attributes.GetNamedItem("accountno").Value;
+				objLink.notes = objNode.Attributes.GetNamedItem("notes").Value;
+				objLink.imagefilename = objNode.Attributes.GetNamedItem("imagefilename").Value;
+				arrLinks.Add(objLink);
+			}
+			arrLinks.Sort();
+		}
+
 		public void UpdateLastAction()
 		{
 			LastActionTick = DateTime.Now.Ticks;

@@ -734,7 +734,7 @@ namespace HomePage
 					imageListTemp.Images.Clear();
 					try
 					{
-						Bitmap bmp = new Bitmap(strFilePath);
+						Bitmap bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(strFilePath)));
 						imageListTemp.Images.Add((Bitmap) (bmp.Clone()));
 						bmp.Dispose();
 						imageList1.Images.Add(imageListTemp.Images[0]);

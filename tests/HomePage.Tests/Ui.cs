@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace HomePage.Tests
+{
+	/// <summary>
+	/// Drives the program's forms as a user would: waits for a form to be shown, then types into
+	/// its boxes and clicks its buttons.
+	/// </summary>
+	public static class Ui
+	{
+		public static readonly IO objIO = new IO();
+		public static readonly Globals objGlobals = Globals.Instance;
+
+		/// <summary>Starts from a clean data file, registry key and images folder.</summary>
+		public static void Reset()
+		{
+			foreach (string strFile in new string[] { objIO.DataFileName(), objIO.DataFilePath() + "Website.txt", objIO.DataFilePath() + "Website.htm" })
+				File.Delete(strFile);
+			if (Directory.Exists(objIO.ImageFilePath()))
+				foreach (string strFile in Directory.GetFiles(objIO.ImageFilePath()))
+					File.Delete(strFile);
+			Registry.CurrentUser.DeleteSubKeyTree(@"Software\Dormelix\OpenSesame", false);
+			RegistryKey regkey = Registry.CurrentUser.CreateSubKey(@"Software\Dormelix\OpenSesame");
+			regkey.SetValue("FirstTimeYN", "N");
+			regkey.Close();
+			objGlobals.LoginHandled = false;
+			objGlobals.objFrmFloatingLoginPassword.Hide();
+		}
+
+		/// <summary>Runs act on the first visible form of that type name, once it is shown.</summary>
+		public static void WhenShown(string strTypeName, Action<Form> act)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form frm in Application.OpenForms)
+					if (frm.GetType().Name == strTypeName && frm.Visible)
+					{
+						timer.Stop();
+						act(frm);
+						return;
+					}
+			};
+			timer.Start();
+		}
+
+		/// <summary>Answers the next message box with the result and keeps its text.</summary>
+		public static List<string> Answer(DialogResult result)
+		{
+			List<string> messages = new List<string>();
+			WhenShown("MessageBoxForm", delegate(Form frm)
+			{
+				messages.Add((string) Get(frm, "msgbox_text"));
+				frm.DialogResult = result;
+			});
+			return messages;
+		}
+
+		/// <summary>Starts the program through Init.Main; act runs on the home page, then closes it.</summary>
+		public static void Start(Action<frmHomePage> act)
+		{
+			WhenShown("frmHomePage", delegate(Form frm)
+			{
+				act((frmHomePage) frm);
+				frm.Close();
+			});
+			typeof(Init).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+		}
+
+		public static object Get(object obj, string strName)
+		{
+			for (Type type = obj.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (field != null)
+					return field.GetValue(obj);
+			}
+			throw new MissingFieldException(strName);
+		}
+
+		public static void Type(Form frm, string strName, string strText)
+		{
+			((Control) Get(frm, strName)).Text = strText;
+		}
+
+		public static void Click(Form frm, string strName)
+		{
+			((Button) Get(frm, strName)).PerformClick();
+		}
+
+		public static void Invoke(object obj, string strName, params object[] args)
+		{
+			obj.GetType().GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(obj, args);
+		}
+
+		/// <summary>Sends a key to the website list, as its KeyDown handler gets it.</summary>
+		public static void Key(frmHomePage frm, Keys keys)
+		{
+			Invoke(frm, "lvLinks_KeyDown", Get(frm, "lvLinks"), new KeyEventArgs(keys));
+		}
+
+		public static List<string> Icons(frmHomePage frm)
+		{
+			List<string> names = new List<string>();
+			foreach (ListViewItem item in ((ListView) Get(frm, "lvLinks")).Items)
+				names.Add(item.Text);
+			return names;
+		}
+
+		public static void Select(frmHomePage frm, string strName)
+		{
+			foreach (ListViewItem item in ((ListView) Get(frm, "lvLinks")).Items)
+				item.Selected = (item.Text == strName);
+		}
+	}
+}

@@ -54,9 +54,9 @@ namespace HomePage.Tests
 		}
 
 		/// <summary>Answers the next message box with the result and keeps its text.</summary>
-		public static List<string> Answer(DialogResult result)
+		public static List<string> Answer(DialogResult result, List<string> messages = null)
 		{
-			List<string> messages = new List<string>();
+			messages = messages ?? new List<string>();
 			WhenShown("MessageBoxForm", delegate(Form frm)
 			{
 				messages.Add((string) Get(frm, "msgbox_text"));
@@ -71,9 +71,19 @@ namespace HomePage.Tests
 			WhenShown("frmHomePage", delegate(Form frm)
 			{
 				act((frmHomePage) frm);
-				frm.Close();
+				if (!frm.IsDisposed)
+					frm.Close();
 			});
 			typeof(Init).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+		}
+
+		public static string StubLog()
+		{
+			string strLog = Environment.GetEnvironmentVariable("HOMEPAGE_STUB_LOG");
+			strLog = String.IsNullOrEmpty(strLog) ? "/tmp/homepage-stubs.log" : strLog;
+			for (int i = 0; i < 50 && !File.Exists(strLog); i++)
+				System.Threading.Thread.Sleep(100);
+			return File.Exists(strLog) ? File.ReadAllText(strLog) : "";
 		}
 
 		public static object Get(object obj, string strName)

@@ -959,12 +959,12 @@ namespace HomePage
 					{
 						Process proc = new Process();
 						proc.StartInfo.FileName = "notepad";
-						proc.StartInfo.Arguments = strFilename;
+						proc.StartInfo.Arguments = "\"" + strFilename + "\"";
 						proc.Start();
 					}
 					catch (Exception)
 					{
-						MessageBox.Show("Unable to open Webpage.txt", "Error");
+						MessageBox.Show("Unable to open Website.txt", "Error");
 					}
 				}
 				catch (Exception)
@@ -977,7 +977,7 @@ namespace HomePage
 		private void mnuExportToHTML_Click(object sender, System.EventArgs e)
 		{
 			// Export all Links to an HTML file
-			if (MessageBox.Show("Click OK to create Website.txt", "HTML File", MessageBoxButtons.OKCancel) == DialogResult.OK)
+			if (MessageBox.Show("Click OK to create Website.htm", "HTML File", MessageBoxButtons.OKCancel) == DialogResult.OK)
 			{
 				try
 				{
@@ -1018,7 +1018,7 @@ namespace HomePage
 					}
 					catch (Exception)
 					{
-						MessageBox.Show("Unable to show Webpage.htm", "Error");
+						MessageBox.Show("Unable to show Website.htm", "Error");
 					}
 				}
 				catch (Exception)

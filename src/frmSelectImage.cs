@@ -162,7 +162,7 @@ namespace HomePage
 							{
 								continue;
 							}
-							ListViewItem item = new ListViewItem(objIO.FileName(strFile), imageListImages.Images.Count - 1);
+							ListViewItem item = new ListViewItem(Path.GetFileName(strFile), imageListImages.Images.Count - 1);
 							lvImages.Items.Add(item);
 							item.Selected = (item.Text == strSelectFileName);
 							break;

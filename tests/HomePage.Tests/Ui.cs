@@ -32,20 +32,33 @@ namespace HomePage.Tests
 			regkey.SetValue("FirstTimeYN", "N");
 			regkey.Close();
 			objGlobals.LoginHandled = false;
-			objGlobals.objFrmFloatingLoginPassword.Hide();
+			// Takes the quit message that a logout in an earlier test left behind.
+			Application.DoEvents();
+			foreach (Timer timer in timers)
+				timer.Stop();
+			timers.Clear();
+			// A new process has a floating window that has not been shown yet.
+			objGlobals.objFrmFloatingLoginPassword.Dispose();
+			objGlobals.objFrmFloatingLoginPassword = new frmFloatingLoginPassword();
 		}
 
-		/// <summary>Runs act on the first visible form of that type name, once it is shown.</summary>
-		public static void WhenShown(string strTypeName, Action<Form> act)
+		private static readonly List<Timer> timers = new List<Timer>();
+
+		/// <summary>Runs act on each visible form of that type name that is shown, up to intCount forms.</summary>
+		public static void WhenShown(string strTypeName, Action<Form> act, int intCount = 1)
 		{
+			List<Form> done = new List<Form>();
 			Timer timer = new Timer();
+			timers.Add(timer);
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
 				foreach (Form frm in Application.OpenForms)
-					if (frm.GetType().Name == strTypeName && frm.Visible)
+					if (frm.GetType().Name == strTypeName && frm.Visible && !done.Contains(frm))
 					{
-						timer.Stop();
+						done.Add(frm);
+						if (done.Count == intCount)
+							timer.Stop();
 						act(frm);
 						return;
 					}
@@ -53,15 +66,15 @@ namespace HomePage.Tests
 			timer.Start();
 		}
 
-		/// <summary>Answers the next message box with the result and keeps its text.</summary>
-		public static List<string> Answer(DialogResult result, List<string> messages = null)
+		/// <summary>Answers the next intCount message boxes with the result and keeps their text.</summary>
+		public static List<string> Answer(DialogResult result, List<string> messages = null, int intCount = 1)
 		{
 			messages = messages ?? new List<string>();
 			WhenShown("MessageBoxForm", delegate(Form frm)
 			{
 				messages.Add((string) Get(frm, "msgbox_text"));
 				frm.DialogResult = result;
-			});
+			}, intCount);
 			return messages;
 		}
 
@@ -77,13 +90,15 @@ namespace HomePage.Tests
 			typeof(Init).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 		}
 
-		public static string StubLog()
+		/// <summary>Whether a stand-in in stubs/ has logged the line, waiting up to 5 seconds.</summary>
+		public static bool Logged(string strLine)
 		{
 			string strLog = Environment.GetEnvironmentVariable("HOMEPAGE_STUB_LOG");
 			strLog = String.IsNullOrEmpty(strLog) ? "/tmp/homepage-stubs.log" : strLog;
-			for (int i = 0; i < 50 && !File.Exists(strLog); i++)
-				System.Threading.Thread.Sleep(100);
-			return File.Exists(strLog) ? File.ReadAllText(strLog) : "";
+			for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(100))
+				if (File.Exists(strLog) && File.ReadAllText(strLog).Contains(strLine + "\n"))
+					return true;
+			return false;
 		}
 
 		public static object Get(object obj, string strName)

@@ -10,21 +10,24 @@ namespace HomePage.Tests
 		[Fact]
 		public void FirstStartWritesAnEncryptedFileThatTheNextStartReadsBack()
 		{
-			Ui.Reset();
-			List<string> first = null;
-			Ui.Start(delegate(frmHomePage frm) { first = Ui.Icons(frm); });
+			Ui.Run(delegate
+			{
+				Ui.Reset();
+				List<string> first = null;
+				Ui.Start(delegate(frmHomePage frm) { first = Ui.Icons(frm); });
 
-			Assert.Equal(new string[] { "Add Website", "Dormelix", "eBay", "Email", "Weather" }, first);
-			string strData = File.ReadAllText(Ui.objIO.DataFileName());
-			Assert.DoesNotContain("eBay", strData);
-			Assert.False(strData.TrimStart().StartsWith("<"));
-			Assert.True(File.Exists(Ui.objIO.ImageFilePath() + "ebay.gif"));
+				Assert.Equal(new string[] { "Add Website", "Dormelix", "eBay", "Email", "Weather" }, first);
+				string strData = File.ReadAllText(Ui.objIO.DataFileName());
+				Assert.DoesNotContain("eBay", strData);
+				Assert.False(strData.TrimStart().StartsWith("<"));
+				Assert.True(File.Exists(Ui.objIO.ImageFilePath() + "ebay.gif"));
 
-			string strKeys = Keys();
-			List<string> second = null;
-			Ui.Start(delegate(frmHomePage frm) { second = Ui.Icons(frm); });
-			Assert.Equal(first, second);
-			Assert.Equal(strKeys, Keys());
+				string strKeys = Keys();
+				List<string> second = null;
+				Ui.Start(delegate(frmHomePage frm) { second = Ui.Icons(frm); });
+				Assert.Equal(first, second);
+				Assert.Equal(strKeys, Keys());
+			});
 		}
 
 		private static string Keys()

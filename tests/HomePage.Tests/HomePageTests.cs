@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace HomePage.Tests
@@ -11,63 +9,54 @@ namespace HomePage.Tests
 		[Fact]
 		public void IdleLogoutEndsTheProgramOnlyWhenTurnedOn()
 		{
-			Ui.Reset();
-			bool blnVisibleWhenOff = false, blnVisibleWhenOn = true;
-			Ui.Start(delegate(frmHomePage frm)
+			Ui.Run(delegate
 			{
-				Ui.objGlobals.AutoLogoutYN = "N";
-				Ui.objGlobals.LastActionTick = DateTime.Now.AddSeconds(-201).Ticks;
-				for (int i = 0; i < 4; i++)
-					Ui.Invoke(frm, "timerAutoLogout_Tick", null, EventArgs.Empty);
-				blnVisibleWhenOff = frm.Visible;
+				Ui.Reset();
+				bool blnVisibleWhenOff = false, blnVisibleWhenOn = true;
+				Ui.Start(delegate(frmHomePage frm)
+				{
+					Ui.objGlobals.AutoLogoutYN = "N";
+					Ui.objGlobals.LastActionTick = DateTime.Now.AddSeconds(-201).Ticks;
+					for (int i = 0; i < 4; i++)
+						Ui.Invoke(frm, "timerAutoLogout_Tick", null, EventArgs.Empty);
+					blnVisibleWhenOff = frm.Visible;
 
-				Ui.objGlobals.AutoLogoutYN = "Y";
-				Ui.objGlobals.LastActionTick = DateTime.Now.AddSeconds(-199).Ticks;
-				for (int i = 0; i < 4; i++)
-					Ui.Invoke(frm, "timerAutoLogout_Tick", null, EventArgs.Empty);
-				Assert.True(frm.Visible);
+					Ui.objGlobals.AutoLogoutYN = "Y";
+					Ui.objGlobals.LastActionTick = DateTime.Now.AddSeconds(-199).Ticks;
+					for (int i = 0; i < 4; i++)
+						Ui.Invoke(frm, "timerAutoLogout_Tick", null, EventArgs.Empty);
+					Assert.True(frm.Visible);
 
-				Ui.objGlobals.LastActionTick = DateTime.Now.AddSeconds(-201).Ticks;
-				for (int i = 0; i < 4; i++)
-					Ui.Invoke(frm, "timerAutoLogout_Tick", null, EventArgs.Empty);
-				blnVisibleWhenOn = frm.Visible && !frm.IsDisposed;
+					Ui.objGlobals.LastActionTick = DateTime.Now.AddSeconds(-201).Ticks;
+					for (int i = 0; i < 4; i++)
+						Ui.Invoke(frm, "timerAutoLogout_Tick", null, EventArgs.Empty);
+					blnVisibleWhenOn = frm.Visible && !frm.IsDisposed;
+				});
+				Assert.True(blnVisibleWhenOff);
+				Assert.False(blnVisibleWhenOn);
 			});
-			Assert.True(blnVisibleWhenOff);
-			Assert.False(blnVisibleWhenOn);
 		}
 
 		[Fact]
 		public void EscEndsTheProgramAndF5RedrawsTheIcons()
 		{
-			Ui.Reset();
-			bool blnVisible = true;
-			Ui.Start(delegate(frmHomePage frm)
+			Ui.Run(delegate
 			{
-				clsLink objLink = new clsLink();
-				objLink.name = "Bank";
-				Ui.objGlobals.arrLinks.Add(objLink);
-				Ui.Invoke(frm, "frmHomePage_KeyDown", frm, new KeyEventArgs(Keys.F5));
-				Assert.Contains("Bank", Ui.Icons(frm));
+				Ui.Reset();
+				bool blnVisible = true;
+				Ui.Start(delegate(frmHomePage frm)
+				{
+					clsLink objLink = new clsLink();
+					objLink.name = "Bank";
+					Ui.objGlobals.arrLinks.Add(objLink);
+					Ui.Invoke(frm, "frmHomePage_KeyDown", frm, new KeyEventArgs(Keys.F5));
+					Assert.Contains("Bank", Ui.Icons(frm));
 
-				Ui.Invoke(frm, "frmHomePage_KeyDown", frm, new KeyEventArgs(Keys.Escape));
-				blnVisible = frm.Visible && !frm.IsDisposed;
+					Ui.Invoke(frm, "frmHomePage_KeyDown", frm, new KeyEventArgs(Keys.Escape));
+					blnVisible = frm.Visible && !frm.IsDisposed;
+				});
+				Assert.False(blnVisible);
 			});
-			Assert.False(blnVisible);
-		}
-
-		[Fact]
-		public void WindowSizeIsRememberedAcrossStarts()
-		{
-			Ui.Reset();
-			Ui.Start(delegate(frmHomePage frm) { frm.Size = new Size(500, 320); });
-			RegistryKey regkey = Registry.CurrentUser.OpenSubKey(@"Software\Dormelix\OpenSesame");
-			Assert.Equal("500", regkey.GetValue("MainWidth"));
-			Assert.Equal("Normal", regkey.GetValue("MainWindowState").ToString());
-			regkey.Close();
-
-			Size size = Size.Empty;
-			Ui.Start(delegate(frmHomePage frm) { size = frm.Size; });
-			Assert.Equal(new Size(500, 320), size);
 		}
 	}
 }

@@ -12,61 +12,64 @@ namespace HomePage.Tests
 		[Fact]
 		public void ImageAddedThroughManageImagesBecomesAWebsitesIconAndCanBeDeleted()
 		{
-			Ui.Reset();
-			string strSource = Path.Combine(Path.GetTempPath(), "red.png");
-			Bitmap bmp = new Bitmap(32, 32);
-			using (Graphics g = Graphics.FromImage(bmp))
-				g.Clear(Color.Red);
-			bmp.Save(strSource, ImageFormat.Png);
-
-			Color iconColor = Color.Empty;
-			bool blnListed = false, blnListedAfterDelete = true;
-			Ui.Start(delegate(frmHomePage frm)
+			Ui.Run(delegate
 			{
-				Ui.WhenShown("frmSelectImage", delegate(Form dlg)
-				{
-					Ui.Invoke(dlg, "AddImage", strSource);
-					blnListed = ((ListView) Ui.Get(dlg, "lvImages")).SelectedItems[0].Text == "red.png";
-					dlg.Close();
-				});
-				Ui.Invoke(frm, "mnuManageIcons_Click", null, EventArgs.Empty);
+				Ui.Reset();
+				string strSource = Path.Combine(Path.GetTempPath(), "red.png");
+				Bitmap bmp = new Bitmap(32, 32);
+				using (Graphics g = Graphics.FromImage(bmp))
+					g.Clear(Color.Red);
+				bmp.Save(strSource, ImageFormat.Png);
 
-				Ui.Select(frm, "eBay");
-				Ui.WhenShown("frmSetupItem", delegate(Form dlg)
+				Color iconColor = Color.Empty;
+				bool blnListed = false, blnListedAfterDelete = true;
+				Ui.Start(delegate(frmHomePage frm)
 				{
-					Ui.WhenShown("frmSelectImage", delegate(Form dlgImage)
+					Ui.WhenShown("frmSelectImage", delegate(Form dlg)
 					{
-						foreach (ListViewItem item in ((ListView) Ui.Get(dlgImage, "lvImages")).Items)
-							item.Selected = (item.Text == "red.png");
-						Ui.Click(dlgImage, "btnOK");
+						Ui.Invoke(dlg, "AddImage", strSource);
+						blnListed = ((ListView) Ui.Get(dlg, "lvImages")).SelectedItems[0].Text == "red.png";
+						dlg.Close();
 					});
-					Ui.Click(dlg, "btnSelectImage");
-					Ui.Click(dlg, "btnOK");
-				});
-				Ui.Invoke(frm, "mnuContextWebPageEdit_Click", null, EventArgs.Empty);
-				ListView lvLinks = (ListView) Ui.Get(frm, "lvLinks");
-				foreach (ListViewItem item in lvLinks.Items)
-					if (item.Text == "eBay")
-						iconColor = ((Bitmap) lvLinks.LargeImageList.Images[item.ImageIndex]).GetPixel(16, 16);
+					Ui.Invoke(frm, "mnuManageIcons_Click", null, EventArgs.Empty);
 
-				Ui.WhenShown("frmSelectImage", delegate(Form dlg)
-				{
-					ListView lvImages = (ListView) Ui.Get(dlg, "lvImages");
-					foreach (ListViewItem item in lvImages.Items)
-						item.Selected = (item.Text == "red.png");
-					Ui.Click(dlg, "btnDelete");
-					blnListedAfterDelete = false;
-					foreach (ListViewItem item in lvImages.Items)
-						blnListedAfterDelete |= (item.Text == "red.png");
-					dlg.Close();
+					Ui.Select(frm, "eBay");
+					Ui.WhenShown("frmSetupItem", delegate(Form dlg)
+					{
+						Ui.WhenShown("frmSelectImage", delegate(Form dlgImage)
+						{
+							foreach (ListViewItem item in ((ListView) Ui.Get(dlgImage, "lvImages")).Items)
+								item.Selected = (item.Text == "red.png");
+							Ui.Click(dlgImage, "btnOK");
+						});
+						Ui.Click(dlg, "btnSelectImage");
+						Ui.Click(dlg, "btnOK");
+					});
+					Ui.Invoke(frm, "mnuContextWebPageEdit_Click", null, EventArgs.Empty);
+					ListView lvLinks = (ListView) Ui.Get(frm, "lvLinks");
+					foreach (ListViewItem item in lvLinks.Items)
+						if (item.Text == "eBay")
+							iconColor = ((Bitmap) lvLinks.LargeImageList.Images[item.ImageIndex]).GetPixel(16, 16);
+
+					Ui.WhenShown("frmSelectImage", delegate(Form dlg)
+					{
+						ListView lvImages = (ListView) Ui.Get(dlg, "lvImages");
+						foreach (ListViewItem item in lvImages.Items)
+							item.Selected = (item.Text == "red.png");
+						Ui.Click(dlg, "btnDelete");
+						blnListedAfterDelete = false;
+						foreach (ListViewItem item in lvImages.Items)
+							blnListedAfterDelete |= (item.Text == "red.png");
+						dlg.Close();
+					});
+					Ui.Invoke(frm, "mnuManageIcons_Click", null, EventArgs.Empty);
 				});
-				Ui.Invoke(frm, "mnuManageIcons_Click", null, EventArgs.Empty);
+				Assert.True(blnListed);
+				Assert.Equal("red.png", Ui.objGlobals.NewImageFileName);
+				Assert.Equal(Color.Red.ToArgb(), iconColor.ToArgb());
+				Assert.False(blnListedAfterDelete);
+				Assert.False(File.Exists(Ui.objIO.ImageFilePath() + "red.png"));
 			});
-			Assert.True(blnListed);
-			Assert.Equal("red.png", Ui.objGlobals.NewImageFileName);
-			Assert.Equal(Color.Red.ToArgb(), iconColor.ToArgb());
-			Assert.False(blnListedAfterDelete);
-			Assert.False(File.Exists(Ui.objIO.ImageFilePath() + "red.png"));
 		}
 	}
 }

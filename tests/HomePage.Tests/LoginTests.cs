@@ -29,61 +29,70 @@ namespace HomePage.Tests
 		[Fact]
 		public void PasswordSetThroughChangePasswordIsAskedForAtTheNextStart()
 		{
-			Ui.Reset();
-			ChangePassword("", "secret", "secret", null);
-
-			List<string> messages = null;
-			string strAfterWrongPassword = null;
-			bool blnHomePageShown = false;
-			Ui.WhenShown("frmLogin", delegate(Form dlg)
+			Ui.Run(delegate
 			{
-				messages = Ui.Answer(DialogResult.OK);
-				Ui.Type(dlg, "txtPassword", "wrong");
-				Ui.Click(dlg, "btnOK");
-				strAfterWrongPassword = ((Control) Ui.Get(dlg, "txtPassword")).Text;
-				Assert.True(dlg.Visible);
-				Ui.Type(dlg, "txtPassword", "secret");
-				Ui.Click(dlg, "btnOK");
-			});
-			Ui.Start(delegate(frmHomePage frm) { blnHomePageShown = true; });
-			Assert.Equal(new string[] { "The password is incorrect." }, messages);
-			Assert.Equal("", strAfterWrongPassword);
-			Assert.True(blnHomePageShown);
+				Ui.Reset();
+				ChangePassword("", "secret", "secret", null);
 
-			// A blank new password turns the login off again.
-			Ui.WhenShown("frmLogin", delegate(Form dlg)
-			{
-				Ui.Type(dlg, "txtPassword", "secret");
-				Ui.Click(dlg, "btnOK");
+				List<string> messages = null;
+				string strAfterWrongPassword = null;
+				bool blnHomePageShown = false;
+				Ui.WhenShown("frmLogin", delegate(Form dlg)
+				{
+					messages = Ui.Answer(DialogResult.OK);
+					Ui.Type(dlg, "txtPassword", "wrong");
+					Ui.Click(dlg, "btnOK");
+					strAfterWrongPassword = ((Control) Ui.Get(dlg, "txtPassword")).Text;
+					Assert.True(dlg.Visible);
+					Ui.Type(dlg, "txtPassword", "secret");
+					Ui.Click(dlg, "btnOK");
+				});
+				Ui.Start(delegate(frmHomePage frm) { blnHomePageShown = true; });
+				Assert.Equal(new string[] { "The password is incorrect." }, messages);
+				Assert.Equal("", strAfterWrongPassword);
+				Assert.True(blnHomePageShown);
+
+				// A blank new password turns the login off again.
+				Ui.WhenShown("frmLogin", delegate(Form dlg)
+				{
+					Ui.Type(dlg, "txtPassword", "secret");
+					Ui.Click(dlg, "btnOK");
+				});
+				ChangePassword("secret", "", "", null);
+				Ui.objGlobals.LoginHandled = false;
+				blnHomePageShown = false;
+				Ui.Start(delegate(frmHomePage frm) { blnHomePageShown = true; });
+				Assert.True(blnHomePageShown);
 			});
-			ChangePassword("secret", "", "", null);
-			Ui.objGlobals.LoginHandled = false;
-			blnHomePageShown = false;
-			Ui.Start(delegate(frmHomePage frm) { blnHomePageShown = true; });
-			Assert.True(blnHomePageShown);
 		}
 
 		[Fact]
 		public void CancelAtTheLoginEndsTheProgram()
 		{
-			Ui.Reset();
-			ChangePassword("", "secret", "secret", null);
-			bool blnHomePageShown = false;
-			Ui.WhenShown("frmLogin", delegate(Form dlg) { Ui.Click(dlg, "btnCancel"); });
-			Ui.WhenShown("frmHomePage", delegate(Form frm) { blnHomePageShown = true; frm.Close(); });
-			new Login().LoginStart();
-			Assert.False(blnHomePageShown);
+			Ui.Run(delegate
+			{
+				Ui.Reset();
+				ChangePassword("", "secret", "secret", null);
+				bool blnHomePageShown = false;
+				Ui.WhenShown("frmLogin", delegate(Form dlg) { Ui.Click(dlg, "btnCancel"); });
+				Ui.WhenShown("frmHomePage", delegate(Form frm) { blnHomePageShown = true; frm.Close(); });
+				new Login().LoginStart();
+				Assert.False(blnHomePageShown);
+			});
 		}
 
 		[Fact]
 		public void ChangePasswordRefusesAWrongCurrentPasswordOrAMismatch()
 		{
-			Ui.Reset();
-			List<string> messages = new List<string>();
-			ChangePassword("", "one", "two", messages);
-			ChangePassword("x", "one", "one", messages);
-			Assert.Equal(new string[] { "The new password and its confirmation do not match.", "The current password is incorrect." }, messages);
-			Assert.Equal("", Ui.objGlobals.MainPassword);
+			Ui.Run(delegate
+			{
+				Ui.Reset();
+				List<string> messages = new List<string>();
+				ChangePassword("", "one", "two", messages);
+				ChangePassword("x", "one", "one", messages);
+				Assert.Equal(new string[] { "The new password and its confirmation do not match.", "The current password is incorrect." }, messages);
+				Assert.Equal("", Ui.objGlobals.MainPassword);
+			});
 		}
 	}
 }

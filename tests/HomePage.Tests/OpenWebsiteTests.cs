@@ -11,69 +11,78 @@ namespace HomePage.Tests
 		[Fact]
 		public void OpeningAWebsiteStartsTheBrowserAndShowsItsLoginAndPassword()
 		{
-			Ui.Reset();
-			frmFloatingLoginPassword objFloating = null;
-			string strLoginID = null, strClipboard = null;
-			bool blnVisible = false;
-			Ui.Start(delegate(frmHomePage frm)
+			Ui.Run(delegate
 			{
-				Ui.Select(frm, "eBay");
-				Ui.Key(frm, Keys.Enter);
-				objFloating = Ui.objGlobals.objFrmFloatingLoginPassword;
-				blnVisible = objFloating.Visible;
-				strLoginID = ((Control) Ui.Get(objFloating, "txtLoginID")).Text;
-				Ui.Click(objFloating, "btnCopyPassword");
-				strClipboard = Clipboard.GetText();
+				Ui.Reset();
+				frmFloatingLoginPassword objFloating = null;
+				string strLoginID = null, strClipboard = null;
+				bool blnVisible = false;
+				Ui.Start(delegate(frmHomePage frm)
+				{
+					Ui.Select(frm, "eBay");
+					Ui.Key(frm, Keys.Enter);
+					objFloating = Ui.objGlobals.objFrmFloatingLoginPassword;
+					blnVisible = objFloating.Visible;
+					strLoginID = ((Control) Ui.Get(objFloating, "txtLoginID")).Text;
+					Ui.Click(objFloating, "btnCopyPassword");
+					strClipboard = Clipboard.GetText();
+				});
+				Assert.True(blnVisible);
+				Assert.Equal("mylogin", strLoginID);
+				Assert.Equal("mypassword", strClipboard);
+				Assert.True(Ui.Logged("browser: http://www.ebay.com"));
 			});
-			Assert.True(blnVisible);
-			Assert.Equal("mylogin", strLoginID);
-			Assert.Equal("mypassword", strClipboard);
-			Assert.True(Ui.Logged("browser: http://www.ebay.com"));
 		}
 
 		[Fact]
 		public void WebsiteWithoutAUrlGivesMissingUrlAndTheLoginWindowStaysHiddenWhenTurnedOff()
 		{
-			Ui.Reset();
-			List<string> messages = new List<string>();
-			bool blnVisible = true;
-			Ui.Start(delegate(frmHomePage frm)
+			Ui.Run(delegate
 			{
-				((clsLink) Ui.objGlobals.arrLinks[0]).url = "";
-				Ui.Select(frm, "Dormelix");
-				Ui.Answer(DialogResult.OK, messages);
-				Ui.Key(frm, Keys.Enter);
+				Ui.Reset();
+				List<string> messages = new List<string>();
+				bool blnVisible = true;
+				Ui.Start(delegate(frmHomePage frm)
+				{
+					((clsLink) Ui.objGlobals.arrLinks[0]).url = "";
+					Ui.Select(frm, "Dormelix");
+					Ui.Answer(DialogResult.OK, messages);
+					Ui.Key(frm, Keys.Enter);
 
-				Ui.objGlobals.ShowLoginAndPasswordYN = "N";
-				Ui.Select(frm, "Email");
-				Ui.Key(frm, Keys.Enter);
-				blnVisible = Ui.objGlobals.objFrmFloatingLoginPassword.Visible;
+					Ui.objGlobals.ShowLoginAndPasswordYN = "N";
+					Ui.Select(frm, "Email");
+					Ui.Key(frm, Keys.Enter);
+					blnVisible = Ui.objGlobals.objFrmFloatingLoginPassword.Visible;
+				});
+				Assert.Equal(new string[] { "No URL is specified to open.  Right-click website and select Properties." }, messages);
+				Assert.False(blnVisible);
+				Assert.True(Ui.Logged("browser: http://mail.yahoo.com"));
 			});
-			Assert.Equal(new string[] { "No URL is specified to open.  Right-click website and select Properties." }, messages);
-			Assert.False(blnVisible);
-			Assert.True(Ui.Logged("browser: http://mail.yahoo.com"));
 		}
 
 		[Fact]
 		public void ExportsWriteEveryWebsite()
 		{
-			Ui.Reset();
-			List<string> messages = new List<string>();
-			Ui.Start(delegate(frmHomePage frm)
+			Ui.Run(delegate
 			{
-				Ui.Answer(DialogResult.OK, messages, 3);
-				Ui.Invoke(frm, "mnuExportToText_Click", null, EventArgs.Empty);
-				Ui.Invoke(frm, "mnuExportToHTML_Click", null, EventArgs.Empty);
+				Ui.Reset();
+				List<string> messages = new List<string>();
+				Ui.Start(delegate(frmHomePage frm)
+				{
+					Ui.Answer(DialogResult.OK, messages, 3);
+					Ui.Invoke(frm, "mnuExportToText_Click", null, EventArgs.Empty);
+					Ui.Invoke(frm, "mnuExportToHTML_Click", null, EventArgs.Empty);
+				});
+				string strText = File.ReadAllText(Ui.objIO.DataFilePath() + "Website.txt");
+				string strHtml = File.ReadAllText(Ui.objIO.DataFilePath() + "Website.htm");
+				foreach (clsLink objLink in Ui.objGlobals.arrLinks)
+				{
+					Assert.Contains("\"" + objLink.name + "\",\"" + objLink.url + "\"", strText);
+					Assert.Contains("<A href=" + objLink.url + ">", strHtml);
+				}
+				Assert.Equal(new string[] { "Click OK to create Website.txt", "Click OK to create Website.htm", "Unable to show Website.htm" }, messages);
+				Assert.True(Ui.Logged("notepad: " + Ui.objIO.DataFilePath() + "Website.txt"));
 			});
-			string strText = File.ReadAllText(Ui.objIO.DataFilePath() + "Website.txt");
-			string strHtml = File.ReadAllText(Ui.objIO.DataFilePath() + "Website.htm");
-			foreach (clsLink objLink in Ui.objGlobals.arrLinks)
-			{
-				Assert.Contains("\"" + objLink.name + "\",\"" + objLink.url + "\"", strText);
-				Assert.Contains("<A href=" + objLink.url + ">", strHtml);
-			}
-			Assert.Equal(new string[] { "Click OK to create Website.txt", "Click OK to create Website.htm", "Unable to show Website.htm" }, messages);
-			Assert.True(Ui.Logged("notepad: " + Ui.objIO.DataFilePath() + "Website.txt"));
 		}
 	}
 }

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Collections.Concurrent;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -16,12 +19,55 @@ namespace HomePage.Tests
 	/// </summary>
 	public static class Ui
 	{
-		public static readonly IO objIO = new IO();
-		public static readonly Globals objGlobals = Globals.Instance;
+		public static IO objIO;
+		public static Globals objGlobals;
+		private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+		/// <summary>
+		/// All forms live on one thread, as in the program: Mono's windows answer only to the
+		/// message queue of the thread that made them.
+		/// </summary>
+		static Ui()
+		{
+			Thread thread = new Thread(delegate()
+			{
+				foreach (Action act in work.GetConsumingEnumerable())
+					act();
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+		}
+
+		/// <summary>Runs a test's steps on the forms' thread.</summary>
+		public static void Run(Action act)
+		{
+			Exception error = null;
+			ManualResetEvent done = new ManualResetEvent(false);
+			work.Add(delegate
+			{
+				try
+				{
+					act();
+				}
+				catch (Exception e)
+				{
+					error = e;
+				}
+				done.Set();
+			});
+			done.WaitOne();
+			if (error != null)
+				ExceptionDispatchInfo.Capture(error).Throw();
+		}
 
 		/// <summary>Starts from a clean data file, registry key and images folder.</summary>
 		public static void Reset()
 		{
+			objIO = new IO();
+			objGlobals = Globals.Instance;
+
+
 			foreach (string strFile in new string[] { objIO.DataFileName(), objIO.DataFilePath() + "Website.txt", objIO.DataFilePath() + "Website.htm" })
 				File.Delete(strFile);
 			if (Directory.Exists(objIO.ImageFilePath()))
@@ -32,9 +78,12 @@ namespace HomePage.Tests
 			regkey.SetValue("FirstTimeYN", "N");
 			regkey.Close();
 			objGlobals.LoginHandled = false;
-			// Takes the quit message that a logout in an earlier test left behind.
-			Application.DoEvents();
-			foreach (Timer timer in timers)
+			// Takes the quit message that a logout in an earlier test left behind, and lets the
+			// forms of earlier tests be finalized now rather than during this one.
+			Wait();
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			foreach (System.Windows.Forms.Timer timer in timers)
 				timer.Stop();
 			timers.Clear();
 			// A new process has a floating window that has not been shown yet.
@@ -42,13 +91,17 @@ namespace HomePage.Tests
 			objGlobals.objFrmFloatingLoginPassword = new frmFloatingLoginPassword();
 		}
 
-		private static readonly List<Timer> timers = new List<Timer>();
+		private static readonly List<System.Windows.Forms.Timer> timers = new List<System.Windows.Forms.Timer>();
 
 		/// <summary>Runs act on each visible form of that type name that is shown, up to intCount forms.</summary>
 		public static void WhenShown(string strTypeName, Action<Form> act, int intCount = 1)
 		{
+			// A form already open is not the one awaited.
 			List<Form> done = new List<Form>();
-			Timer timer = new Timer();
+			foreach (Form frm in Application.OpenForms)
+				done.Add(frm);
+			int intFound = 0;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timers.Add(timer);
 			timer.Interval = 50;
 			timer.Tick += delegate
@@ -57,7 +110,7 @@ namespace HomePage.Tests
 					if (frm.GetType().Name == strTypeName && frm.Visible && !done.Contains(frm))
 					{
 						done.Add(frm);
-						if (done.Count == intCount)
+						if (++intFound == intCount)
 							timer.Stop();
 						act(frm);
 						return;
@@ -76,6 +129,24 @@ namespace HomePage.Tests
 				frm.DialogResult = result;
 			}, intCount);
 			return messages;
+		}
+
+		/// <summary>Runs the message loop for half a second, or takes a quit message left behind.</summary>
+		public static void Wait()
+		{
+			Form frmWait = new Form();
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timers.Add(timer);
+			timer.Interval = 500;
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				if (!frmWait.IsDisposed)
+					frmWait.Close();
+			};
+			timer.Start();
+			frmWait.ShowDialog();
+			frmWait.Dispose();
 		}
 
 		/// <summary>Starts the program through Init.Main; act runs on the home page, then closes it.</summary>

@@ -21,89 +21,98 @@ namespace HomePage.Tests
 		[Fact]
 		public void InsertAddsCtrlEnterEditsAndDeleteRemovesAWebsite()
 		{
-			Ui.Reset();
-			List<string> icons = null;
-			Ui.Start(delegate(frmHomePage frm)
+			Ui.Run(delegate
 			{
-				Setup("Bank");
-				Ui.Key(frm, Keys.Insert);
-				icons = Ui.Icons(frm);
-			});
-			Assert.Equal(new string[] { "Add Website", "Bank", "Dormelix", "eBay", "Email", "Weather" }, icons);
+				Ui.Reset();
+				List<string> icons = null;
+				Ui.Start(delegate(frmHomePage frm)
+				{
+					Setup("Bank");
+					Ui.Key(frm, Keys.Insert);
+					icons = Ui.Icons(frm);
+				});
+				Assert.Equal(new string[] { "Add Website", "Bank", "Dormelix", "eBay", "Email", "Weather" }, icons);
 
-			Ui.Start(delegate(frmHomePage frm)
-			{
-				Ui.Select(frm, "Bank");
-				Setup("Savings");
-				Ui.Key(frm, Keys.Control | Keys.Enter);
-			});
-			Ui.Start(delegate(frmHomePage frm) { icons = Ui.Icons(frm); });
-			Assert.Equal(new string[] { "Add Website", "Dormelix", "eBay", "Email", "Savings", "Weather" }, icons);
+				Ui.Start(delegate(frmHomePage frm)
+				{
+					Ui.Select(frm, "Bank");
+					Setup("Savings");
+					Ui.Key(frm, Keys.Control | Keys.Enter);
+				});
+				Ui.Start(delegate(frmHomePage frm) { icons = Ui.Icons(frm); });
+				Assert.Equal(new string[] { "Add Website", "Dormelix", "eBay", "Email", "Savings", "Weather" }, icons);
 
-			Ui.Start(delegate(frmHomePage frm)
-			{
-				Ui.Select(frm, "Savings");
-				Setup(null);
-				Ui.Key(frm, Keys.Delete);
+				Ui.Start(delegate(frmHomePage frm)
+				{
+					Ui.Select(frm, "Savings");
+					Setup(null);
+					Ui.Key(frm, Keys.Delete);
+				});
+				Ui.Start(delegate(frmHomePage frm) { icons = Ui.Icons(frm); });
+				Assert.Equal(new string[] { "Add Website", "Dormelix", "eBay", "Email", "Weather" }, icons);
 			});
-			Ui.Start(delegate(frmHomePage frm) { icons = Ui.Icons(frm); });
-			Assert.Equal(new string[] { "Add Website", "Dormelix", "eBay", "Email", "Weather" }, icons);
 		}
 
 		[Fact]
 		public void BlankNameIsRefusedAndCancelChangesNothing()
 		{
-			Ui.Reset();
-			List<string> messages = new List<string>();
-			List<string> icons = null;
-			Ui.Start(delegate(frmHomePage frm)
+			Ui.Run(delegate
 			{
-				Ui.Select(frm, "eBay");
-				Ui.WhenShown("frmSetupItem", delegate(Form dlg)
+				Ui.Reset();
+				List<string> messages = new List<string>();
+				List<string> icons = null;
+				Ui.Start(delegate(frmHomePage frm)
 				{
-					Ui.Answer(DialogResult.OK, messages);
-					Ui.Type(dlg, "txtName", " ");
-					Ui.Click(dlg, "btnOK");
-					Assert.True(dlg.Visible);
-					Ui.Click(dlg, "btnCancel");
+					Ui.Select(frm, "eBay");
+					Ui.WhenShown("frmSetupItem", delegate(Form dlg)
+					{
+						Ui.Answer(DialogResult.OK, messages);
+						Ui.Type(dlg, "txtName", " ");
+						Ui.Click(dlg, "btnOK");
+						Assert.True(dlg.Visible);
+						Ui.Click(dlg, "btnCancel");
+					});
+					Ui.Key(frm, Keys.Control | Keys.Enter);
+					icons = Ui.Icons(frm);
 				});
-				Ui.Key(frm, Keys.Control | Keys.Enter);
-				icons = Ui.Icons(frm);
+				Assert.Equal(new string[] { "Please enter a name for this website." }, messages);
+				Assert.Contains("eBay", icons);
 			});
-			Assert.Equal(new string[] { "Please enter a name for this website." }, messages);
-			Assert.Contains("eBay", icons);
 		}
 
 		[Fact]
 		public void UnlicensedEleventhWebsiteIsRefusedAndAWrongLicenseNumberIsNotStored()
 		{
-			Ui.Reset();
-			List<string> messages = new List<string>();
-			Ui.Start(delegate(frmHomePage frm)
+			Ui.Run(delegate
 			{
-				for (int i = 0; i < 6; i++)
+				Ui.Reset();
+				List<string> messages = new List<string>();
+				Ui.Start(delegate(frmHomePage frm)
 				{
-					Setup("Site " + i);
+					for (int i = 0; i < 6; i++)
+					{
+						Setup("Site " + i);
+						Ui.Key(frm, Keys.Insert);
+					}
+					Ui.Answer(DialogResult.Yes, messages);
+					Ui.WhenShown("frmOrderLicense", delegate(Form dlg)
+					{
+						Ui.Answer(DialogResult.OK, messages);
+						Ui.Type(dlg, "txtLicenseNumber", "12345678");
+						Ui.Click(dlg, "btnRegister");
+						dlg.Close();
+					});
 					Ui.Key(frm, Keys.Insert);
-				}
-				Ui.Answer(DialogResult.Yes, messages);
-				Ui.WhenShown("frmOrderLicense", delegate(Form dlg)
-				{
-					Ui.Answer(DialogResult.OK, messages);
-					Ui.Type(dlg, "txtLicenseNumber", "12345678");
-					Ui.Click(dlg, "btnRegister");
-					dlg.Close();
 				});
-				Ui.Key(frm, Keys.Insert);
+				Assert.Equal(11, Ui.objGlobals.arrLinks.Count + 1);
+				Assert.Equal(2, messages.Count);
+				Assert.StartsWith("You can only add 10 links", messages[0]);
+				Assert.Equal("The license number is not valid.", messages[1]);
+				Assert.False(Ui.objGlobals.Licensed);
+				RegistryKey regkey = Registry.CurrentUser.OpenSubKey(@"Software\Dormelix\OpenSesame");
+				Assert.Null(regkey.GetValue("LicenseNumber"));
+				regkey.Close();
 			});
-			Assert.Equal(11, Ui.objGlobals.arrLinks.Count + 1);
-			Assert.Equal(2, messages.Count);
-			Assert.StartsWith("You can only add 10 links", messages[0]);
-			Assert.Equal("The license number is not valid.", messages[1]);
-			Assert.False(Ui.objGlobals.Licensed);
-			RegistryKey regkey = Registry.CurrentUser.OpenSubKey(@"Software\Dormelix\OpenSesame");
-			Assert.Null(regkey.GetValue("LicenseNumber"));
-			regkey.Close();
 		}
 	}
 }

@@ -176,6 +176,7 @@ namespace HomePage
 			// 
 			// frmSetupItem
 			// 
+			this.AcceptButton = this.btnOK;
 			this.CancelButton = this.btnCancel;
 			this.ClientSize = new System.Drawing.Size(338, 286);
 			this.Controls.Add(this.lblName);

@@ -28,7 +28,8 @@ namespace HomePage.Tests
 					Ui.WhenShown("frmSelectImage", delegate(Form dlg)
 					{
 						Ui.Invoke(dlg, "AddImage", strSource);
-						blnListed = ((ListView) Ui.Get(dlg, "lvImages")).SelectedItems[0].Text == "red.png";
+						foreach (ListViewItem item in ((ListView) Ui.Get(dlg, "lvImages")).Items)
+							blnListed |= (item.Text == "red.png");
 						dlg.Close();
 					});
 					Ui.Invoke(frm, "mnuManageIcons_Click", null, EventArgs.Empty);

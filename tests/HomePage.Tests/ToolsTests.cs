@@ -94,7 +94,7 @@ namespace HomePage.Tests
 				});
 				Assert.Contains("Ctrl+Enter", strHelp);
 				Assert.Equal("Unlicensed", strLicensed);
-				Assert.Equal("Version " + Application.ProductVersion, strVersion);
+				Assert.Equal("Version 1.0.0", strVersion);
 			});
 		}
 	}

@@ -78,11 +78,10 @@ namespace HomePage.Tests
 			regkey.SetValue("FirstTimeYN", "N");
 			regkey.Close();
 			objGlobals.LoginHandled = false;
-			// Takes the quit message that a logout in an earlier test left behind, and lets the
-			// forms of earlier tests be finalized now rather than during this one.
-			Wait();
-			GC.Collect();
-			GC.WaitForPendingFinalizers();
+			// Takes the quit messages that a logout in an earlier test left behind.
+			for (int i = 0; i < 3 && !Wait(); i++)
+			{
+			}
 			foreach (System.Windows.Forms.Timer timer in timers)
 				timer.Stop();
 			timers.Clear();
@@ -92,6 +91,10 @@ namespace HomePage.Tests
 		}
 
 		private static readonly List<System.Windows.Forms.Timer> timers = new List<System.Windows.Forms.Timer>();
+
+		// Forms that a test has used stay referenced: Mono's finalizers of old forms' image lists
+		// must not run in the middle of a later test.
+		private static readonly List<Form> kept = new List<Form>();
 
 		/// <summary>Runs act on each visible form of that type name that is shown, up to intCount forms.</summary>
 		public static void WhenShown(string strTypeName, Action<Form> act, int intCount = 1)
@@ -110,6 +113,7 @@ namespace HomePage.Tests
 					if (frm.GetType().Name == strTypeName && frm.Visible && !done.Contains(frm))
 					{
 						done.Add(frm);
+						kept.Add(frm);
 						if (++intFound == intCount)
 							timer.Stop();
 						act(frm);
@@ -131,9 +135,13 @@ namespace HomePage.Tests
 			return messages;
 		}
 
-		/// <summary>Runs the message loop for half a second, or takes a quit message left behind.</summary>
-		public static void Wait()
+		/// <summary>
+		/// Runs the message loop for half a second; false when a quit message left behind ended it
+		/// at once.
+		/// </summary>
+		public static bool Wait()
 		{
+			bool blnTimedOut = false;
 			Form frmWait = new Form();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timers.Add(timer);
@@ -141,24 +149,30 @@ namespace HomePage.Tests
 			timer.Tick += delegate
 			{
 				timer.Stop();
+				blnTimedOut = true;
 				if (!frmWait.IsDisposed)
 					frmWait.Close();
 			};
 			timer.Start();
 			frmWait.ShowDialog();
 			frmWait.Dispose();
+			return blnTimedOut;
 		}
 
 		/// <summary>Starts the program through Init.Main; act runs on the home page, then closes it.</summary>
 		public static void Start(Action<frmHomePage> act)
 		{
+			bool blnActed = false;
 			WhenShown("frmHomePage", delegate(Form frm)
 			{
+				blnActed = true;
 				act((frmHomePage) frm);
 				if (!frm.IsDisposed)
 					frm.Close();
 			});
-			typeof(Init).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+			// A quit message that a logout left behind ends the first try at once.
+			for (int i = 0; i < 2 && !blnActed; i++)
+				typeof(Init).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 		}
 
 		/// <summary>Whether a stand-in in stubs/ has logged the line, waiting up to 5 seconds.</summary>

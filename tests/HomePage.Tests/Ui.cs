@@ -68,7 +68,7 @@ namespace HomePage.Tests
 			objGlobals = Globals.Instance;
 
 
-			foreach (string strFile in new string[] { objIO.DataFileName(), objIO.DataFilePath() + "Website.txt", objIO.DataFilePath() + "Website.htm" })
+			foreach (string strFile in new string[] { StubLog(), objIO.DataFileName(), objIO.DataFilePath() + "Website.txt", objIO.DataFilePath() + "Website.htm" })
 				File.Delete(strFile);
 			if (Directory.Exists(objIO.ImageFilePath()))
 				foreach (string strFile in Directory.GetFiles(objIO.ImageFilePath()))
@@ -175,11 +175,16 @@ namespace HomePage.Tests
 				typeof(Init).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 		}
 
+		private static string StubLog()
+		{
+			string strLog = Environment.GetEnvironmentVariable("HOMEPAGE_STUB_LOG");
+			return String.IsNullOrEmpty(strLog) ? "/tmp/homepage-stubs.log" : strLog;
+		}
+
 		/// <summary>Whether a stand-in in stubs/ has logged the line, waiting up to 5 seconds.</summary>
 		public static bool Logged(string strLine)
 		{
-			string strLog = Environment.GetEnvironmentVariable("HOMEPAGE_STUB_LOG");
-			strLog = String.IsNullOrEmpty(strLog) ? "/tmp/homepage-stubs.log" : strLog;
+			string strLog = StubLog();
 			for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(100))
 				if (File.Exists(strLog) && File.ReadAllText(strLog).Contains(strLine + "\n"))
 					return true;

@@ -42,8 +42,6 @@ namespace HomePage
 		{
 			Rfc2898DeriveBytes objKey = new Rfc2898DeriveBytes(strPassword, bytSalt, 1000);
 			RijndaelManaged objCipher = new RijndaelManaged();
-			objCipher.KeySize = 256;
-			objCipher.BlockSize = 128;
 			objCipher.Key = objKey.GetBytes(32);
 			return objCipher;
 		}

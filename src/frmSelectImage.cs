@@ -154,9 +154,7 @@ namespace HomePage
 						case "png":
 							try
 							{
-								Bitmap bmp = new Bitmap(new MemoryStream(File.ReadAllBytes(strFile)));
-								imageListImages.Images.Add((Bitmap) (bmp.Clone()));
-								bmp.Dispose();
+								imageListImages.Images.Add(new Bitmap(new MemoryStream(File.ReadAllBytes(strFile))));
 							}
 							catch (Exception)
 							{

@@ -28,8 +28,7 @@ namespace HomePage.Tests
 					Ui.WhenShown("frmSelectImage", delegate(Form dlg)
 					{
 						Ui.Invoke(dlg, "AddImage", strSource);
-						foreach (ListViewItem item in ((ListView) Ui.Get(dlg, "lvImages")).Items)
-							blnListed |= (item.Text == "red.png");
+						blnListed = Ui.Icons(dlg, "lvImages").Contains("red.png");
 						dlg.Close();
 					});
 					Ui.Invoke(frm, "mnuManageIcons_Click", null, EventArgs.Empty);
@@ -39,8 +38,7 @@ namespace HomePage.Tests
 					{
 						Ui.WhenShown("frmSelectImage", delegate(Form dlgImage)
 						{
-							foreach (ListViewItem item in ((ListView) Ui.Get(dlgImage, "lvImages")).Items)
-								item.Selected = (item.Text == "red.png");
+							Ui.Select(dlgImage, "red.png", "lvImages");
 							Ui.Click(dlgImage, "btnOK");
 						});
 						Ui.Click(dlg, "btnSelectImage");
@@ -54,13 +52,9 @@ namespace HomePage.Tests
 
 					Ui.WhenShown("frmSelectImage", delegate(Form dlg)
 					{
-						ListView lvImages = (ListView) Ui.Get(dlg, "lvImages");
-						foreach (ListViewItem item in lvImages.Items)
-							item.Selected = (item.Text == "red.png");
+						Ui.Select(dlg, "red.png", "lvImages");
 						Ui.Click(dlg, "btnDelete");
-						blnListedAfterDelete = false;
-						foreach (ListViewItem item in lvImages.Items)
-							blnListedAfterDelete |= (item.Text == "red.png");
+						blnListedAfterDelete = Ui.Icons(dlg, "lvImages").Contains("red.png");
 						dlg.Close();
 					});
 					Ui.Invoke(frm, "mnuManageIcons_Click", null, EventArgs.Empty);

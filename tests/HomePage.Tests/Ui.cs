@@ -66,8 +66,6 @@ namespace HomePage.Tests
 		{
 			objIO = new IO();
 			objGlobals = Globals.Instance;
-
-
 			foreach (string strFile in new string[] { StubLog(), objIO.DataFileName(), objIO.DataFilePath() + "Website.txt", objIO.DataFilePath() + "Website.htm" })
 				File.Delete(strFile);
 			if (Directory.Exists(objIO.ImageFilePath()))
@@ -223,17 +221,18 @@ namespace HomePage.Tests
 			Invoke(frm, "lvLinks_KeyDown", Get(frm, "lvLinks"), new KeyEventArgs(keys));
 		}
 
-		public static List<string> Icons(frmHomePage frm)
+		/// <summary>The item texts of a list view: the home page's icons unless another list is named.</summary>
+		public static List<string> Icons(Form frm, string strList = "lvLinks")
 		{
 			List<string> names = new List<string>();
-			foreach (ListViewItem item in ((ListView) Get(frm, "lvLinks")).Items)
+			foreach (ListViewItem item in ((ListView) Get(frm, strList)).Items)
 				names.Add(item.Text);
 			return names;
 		}
 
-		public static void Select(frmHomePage frm, string strName)
+		public static void Select(Form frm, string strName, string strList = "lvLinks")
 		{
-			foreach (ListViewItem item in ((ListView) Get(frm, "lvLinks")).Items)
+			foreach (ListViewItem item in ((ListView) Get(frm, strList)).Items)
 				item.Selected = (item.Text == strName);
 		}
 	}

@@ -17,6 +17,7 @@ namespace HomePage
 		public frmAbout()
 		{
 			InitializeComponent();
+			lblTitle.Text = Application.ProductName;
 			lblVersion.Text = "Version " + Application.ProductVersion;
 			if (Globals.Instance.Licensed)
 				lblLicensed.Text = "Licensed";
@@ -39,7 +40,6 @@ namespace HomePage
 			this.lblTitle.Location = new System.Drawing.Point(8, 8);
 			this.lblTitle.Name = "lblTitle";
 			this.lblTitle.Size = new System.Drawing.Size(240, 24);
-			this.lblTitle.Text = "Open Sesame";
 			// 
 			// lblVersion
 			// 
@@ -75,7 +75,7 @@ namespace HomePage
 			this.MinimizeBox = false;
 			this.Name = "frmAbout";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "About Open Sesame";
+			this.Text = "About";
 			this.ResumeLayout(false);
 		}
 		#endregion

@@ -33,7 +33,7 @@ namespace HomePage
 			this.txtHelp.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 			this.txtHelp.Size = new System.Drawing.Size(464, 320);
 			this.txtHelp.TabIndex = 1;
-			this.txtHelp.Text = "Open Sesame keeps your websites, with their login IDs, passwords, account numbers and notes, in an encrypted file, and shows each website as an icon.\r\n\r\n" +
+			this.txtHelp.Text = "This program keeps your websites, with their login IDs, passwords, account numbers and notes, in an encrypted file, and shows each website as an icon.\r\n\r\n" +
 				"OPENING A WEBSITE\r\nDouble-click its icon, or select it and press Enter. The website opens in your browser, and a small window in the corner of the screen shows its login ID, password and account number. Its buttons copy each one to the clipboard; move the mouse over the password to see it. The window hides itself after 60 seconds: click Pause to keep it, or Show Notes to read the website's notes.\r\n\r\n" +
 				"FILE MENU\r\nAdd Website adds a website (or double-click the Add Website icon). Change Password sets the master password asked for at each start; leave it blank to start without one. Exit ends the program.\r\n\r\n" +
 				"RIGHT-CLICK A WEBSITE\r\nNew adds a website, Open opens it, Delete removes it and Properties edits its name, URL, login ID, password, account number, image and notes.\r\n\r\n" +
@@ -61,7 +61,7 @@ namespace HomePage
 			this.MinimizeBox = false;
 			this.Name = "frmHelp";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Open Sesame Help";
+			this.Text = "Help";
 			this.ResumeLayout(false);
 		}
 		#endregion

@@ -75,7 +75,7 @@ namespace HomePage
 			this.MinimizeBox = false;
 			this.Name = "frmLogin";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "Open Sesame Login";
+			this.Text = "Login";
 			this.ResumeLayout(false);
 		}
 		#endregion

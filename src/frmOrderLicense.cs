@@ -37,7 +37,7 @@ namespace HomePage
 			this.lblOrder.Location = new System.Drawing.Point(8, 8);
 			this.lblOrder.Name = "lblOrder";
 			this.lblOrder.Size = new System.Drawing.Size(320, 48);
-			this.lblOrder.Text = "The unlicensed version of Open Sesame keeps up to 10 websites. Order a license to keep as many as you like, then enter its number below.";
+			this.lblOrder.Text = "The unlicensed version keeps up to 10 websites. Order a license to keep as many as you like, then enter its number below.";
 			// 
 			// lblLicenseNumber
 			// 
@@ -99,7 +99,7 @@ namespace HomePage
 				regkey.SetValue("LicenseNumber", licenseNumber.Trim());
 				regkey.Close();
 				objGlobals.Licensed = true;
-				MessageBox.Show("Thank you for registering Open Sesame.", "Order License");
+				MessageBox.Show("Thank you for registering.", "Order License");
 				this.Close();
 			}
 			else

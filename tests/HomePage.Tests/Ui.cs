@@ -86,6 +86,8 @@ namespace HomePage.Tests
 			// A new process has a floating window that has not been shown yet.
 			objGlobals.objFrmFloatingLoginPassword.Dispose();
 			objGlobals.objFrmFloatingLoginPassword = new frmFloatingLoginPassword();
+			// A new process has had no idle time: an earlier test's idle time must not log this one out.
+			objGlobals.UpdateLastAction();
 		}
 
 		private static readonly List<System.Windows.Forms.Timer> timers = new List<System.Windows.Forms.Timer>();

@@ -33,7 +33,7 @@ namespace HomePage
 						}
 						File.Copy(name, this.ImageFilePath() + this.FileName(name));
 					}
-					File.Create(this.ImageFilePath() + "imagescopied.txt");
+					File.Create(this.ImageFilePath() + "imagescopied.txt").Close();
 				}
 			}
 			catch

@@ -25,6 +25,7 @@ namespace HomePage
 			catch (Exception err)
 			{
 				MessageBox.Show("Error during Login Initialization: " + err.Message);
+				return;
 			}
 			objGlobals.MainPassword = "";
 			objNode = objGlobals.objXML.SelectSingleNode("//Security");

@@ -312,7 +312,7 @@ namespace HomePage
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Website Name";
             this.TopMost = true;
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmFloatingLoginPassword_Closing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmFloatingLoginPassword_Closing);
             this.Load += new System.EventHandler(this.frmFloatingLoginPassword_Load);
             this.VisibleChanged += new System.EventHandler(this.frmFloatingLoginPassword_VisibleChanged);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmFloatingLoginPassword_MouseMove);
@@ -450,18 +450,22 @@ namespace HomePage
 		}
 
 		/// <summary>
-		/// Closing is always cancelled and the form only hides, so one instance is reused.
-		/// VisibleChanged then resets it on the next Show.
+		/// A close by the user is cancelled and the form only hides, so one instance is reused.
+		/// VisibleChanged then resets it on the next Show. An application exit or a session end
+		/// closes it.
 		/// </summary>
-		private void frmFloatingLoginPassword_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void frmFloatingLoginPassword_Closing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			this.Hide();
-			e.Cancel = true;
+			if (e.CloseReason == CloseReason.UserClosing)
+			{
+				this.Hide();
+				e.Cancel = true;
+			}
 		}
 
 		/// <summary>
-		/// Each time the form becomes visible, this repeats the Load layout and resets the
-		/// countdown to 60, the link texts and the password mask. Callers can set the public fields
+		/// Each time the form becomes visible, this repeats the Load layout, restarts the countdown
+		/// at 60 and resets the link texts and the password mask. Callers can set the public fields
 		/// before calling Show again.
 		/// </summary>
 		private void frmFloatingLoginPassword_VisibleChanged(object sender, System.EventArgs e)
@@ -472,6 +476,7 @@ namespace HomePage
 				lnkShowNotes.Text = "Show Notes";
 
 				SecondsLeft = 60;
+				timer1.Start();
 				txtPassword.PasswordChar = Convert.ToChar("*");
 
 				// Only the panels that have a value add to the height. For example, with all three

@@ -652,6 +652,8 @@ namespace HomePage
 								objGlobals.objFrmFloatingLoginPassword.AccountNo = objLink.accountno;
 								objGlobals.objFrmFloatingLoginPassword.Notes = objLink.notes;
 								objGlobals.objFrmFloatingLoginPassword.LinkName = objLink.name;
+								// A window still showing an earlier website takes the new values only when shown anew.
+								objGlobals.objFrmFloatingLoginPassword.Hide();
 								objGlobals.objFrmFloatingLoginPassword.Show();
 							}
 						objGlobals.OpenUrl(objLink.url);
@@ -943,13 +945,13 @@ namespace HomePage
 					foreach (clsLink objLink in objGlobals.arrLinks)
 					{
 						strOutputLine = "";
-						strOutputLine = strQuote + objLink.name + strQuote + ",";
-						strOutputLine += strQuote + objLink.url + strQuote + ",";
-						strOutputLine += strQuote + objLink.loginid + strQuote + ",";
-						strOutputLine += strQuote + objLink.password + strQuote + ",";
-						strOutputLine += strQuote + objLink.imagefilename + strQuote + ",";
-						strOutputLine += strQuote + objLink.accountno + strQuote + ",";
-						strOutputLine += strQuote + objLink.notes + strQuote + "";
+						strOutputLine = strQuote + objLink.name.Replace(strQuote, strQuote + strQuote) + strQuote + ",";
+						strOutputLine += strQuote + objLink.url.Replace(strQuote, strQuote + strQuote) + strQuote + ",";
+						strOutputLine += strQuote + objLink.loginid.Replace(strQuote, strQuote + strQuote) + strQuote + ",";
+						strOutputLine += strQuote + objLink.password.Replace(strQuote, strQuote + strQuote) + strQuote + ",";
+						strOutputLine += strQuote + objLink.imagefilename.Replace(strQuote, strQuote + strQuote) + strQuote + ",";
+						strOutputLine += strQuote + objLink.accountno.Replace(strQuote, strQuote + strQuote) + strQuote + ",";
+						strOutputLine += strQuote + objLink.notes.Replace(strQuote, strQuote + strQuote) + strQuote + "";
 						sw.WriteLine(strOutputLine);
 					}
 					sw.Close();
@@ -992,7 +994,7 @@ namespace HomePage
 					foreach (clsLink objLink in objGlobals.arrLinks)
 					{
 						strLine = "";
-						strLine = "<A href=" + objLink.url + ">";
+						strLine = "<A href=\"" + System.Net.WebUtility.HtmlEncode(objLink.url) + "\">";
 						if (objLink.imagefilename.Trim().Length > 0)
 						{
 							if (File.Exists("images\\" + objLink.imagefilename) == true)
@@ -1059,7 +1061,7 @@ namespace HomePage
 				mnuContextWebPageEdit.Visible = blnIsWebPageItem;
 				mnuContextWebPageDelete.Visible = blnIsWebPageItem;
 				mnuContextSep2.Visible = blnIsWebPageItem;
-				mnuContextWebPageNew.Visible = blnIsWebPageItem;
+				mnuContextWebPageNew.Visible = true;
 			}
 		}
 

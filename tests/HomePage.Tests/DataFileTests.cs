@@ -30,6 +30,24 @@ namespace HomePage.Tests
 			});
 		}
 
+		[Fact]
+		public void ACorruptDataFileIsReportedAndKept()
+		{
+			Ui.Run(delegate
+			{
+				Ui.Reset();
+				File.WriteAllText(Ui.objIO.DataFileName(), "not a data file");
+				bool blnHomePageShown = false;
+				List<string> messages = Ui.Answer(System.Windows.Forms.DialogResult.OK);
+				Ui.WhenShown("frmHomePage", delegate(System.Windows.Forms.Form frm) { blnHomePageShown = true; frm.Close(); });
+				new Login().LoginStart();
+				Assert.Single(messages);
+				Assert.StartsWith("Error during Login Initialization: ", messages[0]);
+				Assert.False(blnHomePageShown);
+				Assert.Equal("not a data file", File.ReadAllText(Ui.objIO.DataFileName()));
+			});
+		}
+
 		private static string Keys()
 		{
 			string strKeys = "";

@@ -35,6 +35,38 @@ namespace HomePage.Tests
 		}
 
 		[Fact]
+		public void TheLoginWindowRestartsItsCountdownTakesTheNextWebsiteAndClosesAtExit()
+		{
+			Ui.Run(delegate
+			{
+				Ui.Reset();
+				frmFloatingLoginPassword objFloating = Ui.objGlobals.objFrmFloatingLoginPassword;
+				bool blnTimerAfterPause = true, blnTimerShownAgain = false;
+				string strTitle = null;
+				Ui.Start(delegate(frmHomePage frm)
+				{
+					Ui.Select(frm, "eBay");
+					Ui.Key(frm, Keys.Enter);
+					Ui.Invoke(objFloating, "lnkPause_LinkClicked", null, null);
+					blnTimerAfterPause = ((Timer) Ui.Get(objFloating, "timer1")).Enabled;
+					Ui.Invoke(objFloating, "lblSelfDestruct_Click", null, EventArgs.Empty);
+					Ui.Key(frm, Keys.Enter);
+					blnTimerShownAgain = ((Timer) Ui.Get(objFloating, "timer1")).Enabled;
+
+					// A second website while the window still shows the first.
+					Ui.Select(frm, "Email");
+					Ui.Key(frm, Keys.Enter);
+					strTitle = objFloating.Text;
+					Ui.Invoke(frm, "mnuExit_Click", null, EventArgs.Empty);
+				});
+				Assert.False(blnTimerAfterPause);
+				Assert.True(blnTimerShownAgain);
+				Assert.Equal("Email", strTitle);
+				Assert.True(objFloating.IsDisposed);
+			});
+		}
+
+		[Fact]
 		public void WebsiteWithoutAUrlGivesMissingUrlAndTheLoginWindowStaysHiddenWhenTurnedOff()
 		{
 			Ui.Run(delegate
@@ -78,7 +110,7 @@ namespace HomePage.Tests
 				foreach (clsLink objLink in Ui.objGlobals.arrLinks)
 				{
 					Assert.Contains("\"" + objLink.name + "\",\"" + objLink.url + "\"", strText);
-					Assert.Contains("<A href=" + objLink.url + ">", strHtml);
+					Assert.Contains("<A href=\"" + objLink.url + "\">", strHtml);
 				}
 				Assert.Equal(new string[] { "Click OK to create Website.txt", "Click OK to create Website.htm", "Unable to show Website.htm" }, messages);
 				Assert.True(Ui.Logged("notepad: " + Ui.objIO.DataFilePath() + "Website.txt"));

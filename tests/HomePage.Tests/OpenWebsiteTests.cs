@@ -41,7 +41,7 @@ namespace HomePage.Tests
 			{
 				Ui.Reset();
 				frmFloatingLoginPassword objFloating = Ui.objGlobals.objFrmFloatingLoginPassword;
-				bool blnTimerAfterPause = true, blnTimerShownAgain = false;
+				bool blnTimerAfterPause = true, blnTimerShownAgain = false, blnOnlyHidden = false;
 				string strTitle = null;
 				Ui.Start(delegate(frmHomePage frm)
 				{
@@ -57,11 +57,15 @@ namespace HomePage.Tests
 					Ui.Select(frm, "Email");
 					Ui.Key(frm, Keys.Enter);
 					strTitle = objFloating.Text;
+					// The user's own close only hides it.
+					objFloating.Close();
+					blnOnlyHidden = !objFloating.Visible && !objFloating.IsDisposed;
 					Ui.Invoke(frm, "mnuExit_Click", null, EventArgs.Empty);
 				});
 				Assert.False(blnTimerAfterPause);
 				Assert.True(blnTimerShownAgain);
 				Assert.Equal("Email", strTitle);
+				Assert.True(blnOnlyHidden);
 				Assert.True(objFloating.IsDisposed);
 			});
 		}

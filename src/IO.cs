@@ -174,7 +174,9 @@ namespace HomePage
 		public void CreateDataFile()
 		{
 			string CreatedFile;
-			CreatedFile = System.IO.File.Create(DataFileName()).ToString();
+			FileStream fsOut = System.IO.File.Create(DataFileName());
+			CreatedFile = fsOut.ToString();
+			fsOut.Close();
 		}
 
 		#region Setup Methods

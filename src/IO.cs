@@ -44,7 +44,7 @@ namespace HomePage
 
 		public string DataFilePath()
 		{
-			string strReturn = System.Reflection.Assembly.GetExecutingAssembly().Location.ToString();
+			string strReturn = System.Reflection.Assembly.GetExecutingAssembly().Location;
 			strReturn = System.IO.Path.GetDirectoryName(strReturn) + "\\";
 
 
@@ -160,10 +160,7 @@ namespace HomePage
 		public void WriteDataFile()
 		{
 			string strXMLData;
-			XmlNode objNoderoot;
-			objNoderoot = objGlobals.objXML;
-			
-			strXMLData = objNoderoot.OuterXml;
+			strXMLData = objGlobals.objXML.OuterXml;
 			strXMLData = objEncrypt.EncryptString(strXMLData,objGlobals.EncryptionPassword());
 			
 			StreamWriter srOut = new StreamWriter(DataFileName());
@@ -173,9 +170,7 @@ namespace HomePage
 
 		public void CreateDataFile()
 		{
-			string CreatedFile;
 			FileStream fsOut = System.IO.File.Create(DataFileName());
-			CreatedFile = fsOut.ToString();
 			fsOut.Close();
 		}
 

@@ -491,8 +491,8 @@ namespace HomePage
 			string strWidth = (string) regkey.GetValue("MainWidth", "-1");
 			if (strWidth != "-1")
 				this.Width = Convert.ToInt32(strWidth);
-			this.Top = (int) (Screen.PrimaryScreen.WorkingArea.Height / 2) - (int)(Height/2);
-			this.Left = (int) (Screen.PrimaryScreen.WorkingArea.Width / 2) - (int)(Width/2);
+			this.Top = Screen.PrimaryScreen.WorkingArea.Height / 2 - Height / 2;
+			this.Left = Screen.PrimaryScreen.WorkingArea.Width / 2 - Width / 2;
 
 			// READ THE LAST SAVED WINDOW STATE OF THE MAIN WINDOW TO MIMIC THIS
 			string strWindowState = (string) regkey.GetValue("MainWindowState", "-1");
@@ -526,7 +526,7 @@ namespace HomePage
 			objGlobals.UpdateLastAction();
 			if (e.KeyCode == Keys.Escape)
 				LogoutNow();
-			if (e.KeyCode.ToString() == "F5")
+			if (e.KeyCode == Keys.F5)
 			{
 				PopulateListView();
 			}

@@ -330,7 +330,7 @@ namespace HomePage
 		{
 			// Keeps the designer's unmasked PasswordChar so hovering can restore it.
 			SavePasswordChar = txtPassword.PasswordChar;
-			txtPassword.PasswordChar = Convert.ToChar("*");
+			txtPassword.PasswordChar = '*';
 
 			int height = 22;
 
@@ -398,7 +398,7 @@ namespace HomePage
 
 		private void txtPassword_MouseLeave(object sender, System.EventArgs e)
 		{
-			txtPassword.PasswordChar = Convert.ToChar("*");
+			txtPassword.PasswordChar = '*';
 		}
 
 		private void timer1_Tick(object sender, System.EventArgs e)
@@ -477,7 +477,7 @@ namespace HomePage
 
 				SecondsLeft = 60;
 				timer1.Start();
-				txtPassword.PasswordChar = Convert.ToChar("*");
+				txtPassword.PasswordChar = '*';
 
 				// Only the panels that have a value add to the height. For example, with all three
 				// fields and the bottom bar: 22 + 3*32 + 32 = 150. With only a password: 22 + 32 +

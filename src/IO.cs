@@ -170,8 +170,7 @@ namespace HomePage
 
 		public void CreateDataFile()
 		{
-			FileStream fsOut = System.IO.File.Create(DataFileName());
-			fsOut.Close();
+			System.IO.File.Create(DataFileName()).Close();
 		}
 
 		#region Setup Methods

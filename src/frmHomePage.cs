@@ -944,7 +944,6 @@ namespace HomePage
 					// OUTPUT EACH LINK
 					foreach (clsLink objLink in objGlobals.arrLinks)
 					{
-						strOutputLine = "";
 						strOutputLine = strQuote + objLink.name.Replace(strQuote, strQuote + strQuote) + strQuote + ",";
 						strOutputLine += strQuote + objLink.url.Replace(strQuote, strQuote + strQuote) + strQuote + ",";
 						strOutputLine += strQuote + objLink.loginid.Replace(strQuote, strQuote + strQuote) + strQuote + ",";
@@ -993,7 +992,6 @@ namespace HomePage
 					string strLine;
 					foreach (clsLink objLink in objGlobals.arrLinks)
 					{
-						strLine = "";
 						strLine = "<A href=\"" + System.Net.WebUtility.HtmlEncode(objLink.url) + "\">";
 						if (objLink.imagefilename.Trim().Length > 0)
 						{
